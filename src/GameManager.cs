@@ -1,0 +1,153 @@
+using UnityEngine;
+using System.Collections;
+
+public class GameManager : MonoBehaviour {
+	
+	//-----------------
+	//--Счетчик жизней-
+    //-----------------
+    public GameObject textLives;
+	//-----------------
+	//--Счетчик жизней2-
+    //-----------------
+    public GameObject textLives2;
+
+    //-----------------
+    //--Счетчик времени-
+    //-----------------
+    public GameObject textTime;
+	//-----------------
+	//--Время для уровня-
+    //-----------------
+    public int TimeForLevel;
+
+	//-----------------
+	//--Audiomanager--  
+    //-----------------
+    GameObject _AudioManager;
+
+	public Transform Player1;
+	public Transform StartInstance;
+	public Transform LostLifeCamera;
+    private Transform pp;
+	public Transform targetInstance;
+	public Transform Dubinka;
+	public Transform DeathPrefab;
+	public Transform FlashPrefab;
+
+	void Awake () {
+	    // The level always starts at normal speed, whatever time scale a previous scene left.
+	    Time.timeScale = 1f;
+            // The countdown on the textLives object starts from the full level time.
+            textLives.GetComponent<Budilnik>().seconds = TimeForLevel;
+            
+		// Set instantiation transform to the start position at beginning of level
+        targetInstance = StartInstance;
+        // The spawned player is renamed from its clone name to Player1.
+        pp = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
+        pp.gameObject.name = "Player1";
+	}
+    void Start()
+    {
+        _AudioManager = GameObject.Find("_AudioManager");
+    }
+
+	// Do some animation after hatguy gets damaged
+	public void Povrezdenie () {
+        _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
+		// While dubinka2 is visible, damage costs the item instead of a life: the player turns
+		// GODEMODE, the item drops, and its saved flag is cleared.
+		if (GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled == true) {
+			pp.tag = "GODEMODE";
+			Instantiate(Dubinka, pp.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
+			Transform Flash = (Transform)Instantiate(FlashPrefab, pp.position+ new Vector3(0, 0.3f, 0), pp.rotation);
+			Flash.parent =pp;
+			GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled = false;
+			PlayerPrefs.SetInt("dubinka", 0);
+			GameObject.Find("CameraJoyst").GetComponent<NGUIjoystick>().CheckButtons();
+		}
+		else
+		{
+		PlayerDeath();
+		}
+	}
+	
+	public void PlayerDeath() {
+        _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
+		// Particle effect that makes hatguy dissapear
+		//--Отключаем движение но атнимацию запускаем
+		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		// Kinematic and with its collider off, the body stops falling and no longer collides
+		// during the death animation.
+		pp.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, pp.position, pp.rotation);
+		pp.GetComponent<CapsuleCollider>().enabled = false;
+		// A held item is dropped and cleared on death too.
+		if (GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled == true) {
+			Instantiate(Dubinka, pp.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
+			GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled = false;
+			PlayerPrefs.SetInt("dubinka", 0);
+			GameObject.Find("CameraJoyst").GetComponent<NGUIjoystick>().CheckButtons();
+		}
+		pp.animation.Play("dead");
+		// The body stays 3 s for the animation, and the lost-life camera comes after 1 s.
+		Destroy(pp.gameObject, 3);
+		StartCoroutine(MinusLive(1f));
+	}
+	
+	public void PlayerDeathTime()
+	{
+        _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
+		// Particle effect that makes hatguy dissapear
+		//--Отключаем движение но атнимацию запускаем
+		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		pp.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, pp.position, pp.rotation);
+		pp.GetComponent<CapsuleCollider>().enabled = false;
+
+		pp.animation.Play("dead");
+		Destroy(pp.gameObject, 3);
+		// A timeout death waits 2 s before the lost-life camera.
+		StartCoroutine(MinusLive(2f));
+	}
+	
+	public void PlayerDeathW()
+	{
+        _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
+		// Particle effect that makes hatguy dissapear
+		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		pp.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, pp.position, pp.rotation);
+		pp.GetComponent<CapsuleCollider>().enabled = false;
+
+		// This variant removes the player at once, with no death animation.
+		Destroy(pp.gameObject);
+		StartCoroutine(MinusLive(1f));
+	}
+
+	IEnumerator MinusLive(float waitingTime)
+    {
+        yield return new WaitForSeconds(waitingTime);
+		Instantiate(LostLifeCamera, LostLifeCamera.position, LostLifeCamera.rotation); 
+    }
+    public void InstNewLife()
+    {
+        //--Проверяем нужно ли обновить время
+        if (targetInstance.name.Contains("2"))
+        {
+            textLives.GetComponent<Budilnik>().seconds = (int)(TimeForLevel / 2);
+            textLives.GetComponent<Budilnik>().Start();
+        }
+	    // pp is reassigned, so later damage and death apply to the new player.
+	    pp = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
+        pp.gameObject.name = "Player1";
+        textLives2.GetComponent<NumLifesText>().Awake();
+	}
+        
+    public void setInsTarget(Transform newtargetInstance) {
+        targetInstance = newtargetInstance;
+    }
+    
+    void GAMEOVER() {
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class HeartPickup : MonoBehaviour {
+	
+	private GameObject _AudioManager;
+	public Transform FindHeartPrefab;
+	
+	void Start () {
+		_AudioManager = GameObject.Find("_AudioManager");
+	}
+	
+	void Update(){
+		transform.Rotate(0, 10 * Time.deltaTime, 0);
+	}
+	
+	void OnTriggerEnter(Collider other)
+	{
+			if (other.collider.tag.Equals("Player1") || other.collider.tag.Equals("GODEMODE") || other.collider.tag.Equals("apple"))
+			{
+			GameObject textLives = GameObject.Find("textLives");
+			TextMesh textScore = textLives.GetComponent(typeof(TextMesh)) as TextMesh;
+			string score = textScore.text.ToString();
+			int intscore = int.Parse(score);
+			intscore++;
+			
+			textScore.text = intscore.ToString();
+			
+			_AudioManager.GetComponent<AudioManager>().CreateSound ("heartPickup");
+			
+			Instantiate(FindHeartPrefab, transform.position, transform.rotation);
+			Destroy(collider);
+            Destroy(gameObject, 0.3f);
+			
+			}
+	}
+	
+}

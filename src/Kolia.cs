@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections;
+
+public class Kolia : MonoBehaviour {
+	
+	GameObject MG;
+	
+	// Use this for initialization
+	void Start () {
+		MG = GameObject.FindGameObjectWithTag("GameManager");
+	}
+	
+	void OnTriggerEnter(Collider hit)
+	
+	{
+		
+		if (hit.transform.tag.Equals("Player1") || hit.transform.tag.Equals("GODEMODE"))
+		{
+			transform.collider.enabled = false;
+			StartCoroutine(CEN(1f));
+			MG.GetComponent<GameManager>().PlayerDeath();
+		}
+		
+	}
+	
+	IEnumerator CEN(float waitingTime)
+	{
+		yield return new WaitForSeconds(waitingTime);
+		transform.collider.enabled = true;
+		
+	}
+	
+}

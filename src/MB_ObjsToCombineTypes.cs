@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum MB_ObjsToCombineTypes{ prefabOnly, sceneObjOnly, dontCare }

@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+public class WaterMove : MonoBehaviour {
+	
+	GameObject GM;
+	
+	public float speed = 0.7f;
+	public Transform prefabBrizgi;
+	
+	void Start() {
+		GM = GameObject.FindGameObjectWithTag ("GameManager");
+	}
+	
+	void Update () {
+		var d = Time.time;
+		// PingPong keeps the offset bounded; at speed 0.7 it reverses after about 14286 seconds.
+		var m = Mathf.PingPong(d*speed,10000f) * 0.15f;
+		gameObject.renderer.material.mainTextureOffset = new Vector2 (m/4,m);
+	}
+	
+	
+	void OnTriggerEnter (Collider other)
+	{
+		if (other.transform.tag.Equals ("Player1")|| other.transform.tag.Equals ("GODEMODE")) {
+			// Collider stays off for one second so one splash triggers one death.
+			transform.collider.enabled = false;
+			StartCoroutine(CEN(1));
+			
+			Instantiate(prefabBrizgi,other.transform.position - new Vector3 (0,0.5f,0), prefabBrizgi.rotation);
+			GM.GetComponent<GameManager> ().PlayerDeathW ();
+		}
+
+	}
+	
+	
+	
+	IEnumerator CEN(float waitingTime)
+	{
+		yield return new WaitForSeconds(waitingTime);
+		transform.collider.enabled = true;
+	}
+}

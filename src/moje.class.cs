@@ -1,0 +1,59 @@
+using UnityEngine;
+
+
+	public class spawnStalaktit : MonoBehaviour
+
+	{
+
+		public Transform stalaktit;
+
+		private GameObject Player ;
+		
+		bool inv;
+		
+
+		void Start ()
+		{
+
+			InvokeRepeating("Countdown",1,2);
+			inv=true;
+	
+		}
+		
+
+		
+
+
+		void Update ()
+		{
+			if(renderer.isVisible && !inv)
+			{
+				Start();
+				inv=true;
+			}		
+			if(!renderer.isVisible && inv)
+			{
+				CancelInvoke("Countdown");
+				inv=false;
+
+			}
+		}
+
+			
+	void Countdown()
+	{
+
+
+
+			
+		Transform bin = (Transform)Instantiate(stalaktit,transform.position,transform.rotation);
+
+		bin.GetComponent<Rigidbody>().useGravity=true;
+
+
+		
+
+	}
+
+
+}
