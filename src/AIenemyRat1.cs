@@ -80,12 +80,12 @@ public class AIenemyRat1 : MonoBehaviour {
 				if (_facingRight)
 				{ //движение врага вправо
 					direction = 1;
-					transform.Translate(1.0f * speed *Time.deltaTime, 0, 0f);
+					transform.Translate(1.0f * speed *Time.deltaTime, 0, 0f, Space.World);
 				}
 				else
 				{//движение врага влево
 					direction = -1;
-					transform.Translate(-1.0f * speed *Time.deltaTime, 0 , 0f);
+					transform.Translate(-1.0f * speed *Time.deltaTime, 0 , 0f, Space.World);
 				}
 			
 			

@@ -75,12 +75,12 @@ public class AIenemySpider1 : MonoBehaviour {
 				if (_facingRight)
 				{
 					direction = 1;//движение врага вправо
-					transform.Translate(1.0f * speed *Time.deltaTime, 0, 0f);
+					transform.Translate(1.0f * speed *Time.deltaTime, 0, 0f, Space.World);
 				}
 				else
 				{
 					direction = -1;//движение врага влево
-					transform.Translate(-1.0f * speed *Time.deltaTime, 0 , 0f);
+					transform.Translate(-1.0f * speed *Time.deltaTime, 0 , 0f, Space.World);
 				}
 				
 				

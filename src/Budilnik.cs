@@ -15,6 +15,7 @@ public class Budilnik : MonoBehaviour {
 		textTime.GetComponent<UILabel>().text = seconds.ToString();
 		textTime.GetComponent<UILabel>().color = Color.white;
 		MG = GameObject.FindGameObjectWithTag("GameManager");
+		CancelInvoke("Countdown");
 		InvokeRepeating("Countdown", 1, 1);
 	}
 

@@ -25,6 +25,8 @@ public class ButtonRestartLostLife : MonoBehaviour {
 		{
 			Admob.GetComponent<AdMobPlugin>().Hide();
 		}
+		GameObject.Find("CameraJoyst").camera.enabled = true;
+		GameObject.Find("CameraGUIup").camera.enabled = true;
 		
 		
 	}

@@ -51,7 +51,7 @@ public class FinishPlayerAnim : MonoBehaviour {
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, 90f, 0), Time.deltaTime * 4f);
             animation.Play("hatguy_walk");
 
-			transform.Translate(Time.deltaTime * 2,0,0);
+			transform.Translate(Time.deltaTime * 2,0,0, Space.World);
 
 		}
 	}

@@ -171,7 +171,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 				if (horizontal < 0) 
 					_speed = -_speed;
 				
-				_transform.Translate(_speed, 0, 0, Space.Self);
+				_transform.Translate(_speed, 0, 0, Space.World);
 				
 			}
 			
