@@ -82,7 +82,7 @@ namespace UnityEngine
 			foreach (Invocation inv in invokes.ToArray())
 			{
 				if (inv.at > time || !invokes.Contains(inv)) continue;
-				if (inv.rate < 0) invokes.Remove(inv); else inv.at += inv.rate;
+				inv.at += inv.rate;
 				if (!inv.owner.destroyed) inv.owner.Call(inv.method, null);
 			}
 			foreach (Coroutine c in coroutines.ToArray())
@@ -269,7 +269,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(source.name, false);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.active = source.active;
 			if (parent != null) copy.transform.Link(parent);
 			map[source] = copy;
@@ -287,17 +286,13 @@ namespace UnityEngine
 			return copy;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner, methodName = methodName };
+			Coroutine c = new Coroutine { owner = owner };
 			c.stack.Push(routine);
 			c.Resume();
 			if (!c.done) coroutines.Add(c);
 			return c;
-		}
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
-		{
-			foreach (Coroutine c in coroutines) if (c.owner == owner && (methodName == null || c.methodName == methodName)) c.done = true;
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float rate)
@@ -306,16 +301,14 @@ namespace UnityEngine
 		}
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
+			invokes.RemoveAll(i => i.owner == owner && i.method == method);
 		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Exists(i => i.owner == owner && i.method == method); }
 	}
 
 	public static class Application
 	{
 		public static int loadedLevel { get { return Engine.currentScene; } }
 		public static string loadedLevelName { get { return Engine.SceneName(Engine.currentScene); } }
-		public static int levelCount { get { return Engine.SceneCount; } }
 		public static void LoadLevel(string name) { Engine.RequestLoad(Engine.SceneIndex(name), null); }
 		public static void LoadLevel(int index) { Engine.RequestLoad(index < Engine.SceneCount ? index : -1, null); }
 		public static AsyncOperation LoadLevelAsync(string name)
@@ -335,11 +328,10 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static float timeSinceLevelLoad { get { return time - levelStart; } }
-		public static int frameCount { get; private set; }
 		static float levelStart;
-		internal static void Advance(float dt, float now) { deltaTime = dt; time = now; realtimeSinceStartup += 1f / 60f; frameCount++; }
+		internal static void Advance(float dt, float now) { deltaTime = dt; time = now; realtimeSinceStartup += 1f / 60f; }
 		internal static void LevelLoaded() { levelStart = time; }
-		internal static void Reset() { timeScale = 1f; deltaTime = 0; time = 0; realtimeSinceStartup = 0; frameCount = 0; levelStart = 0; }
+		internal static void Reset() { timeScale = 1f; deltaTime = 0; time = 0; realtimeSinceStartup = 0; levelStart = 0; }
 	}
 
 	// Kept in memory for the run.
@@ -349,14 +341,11 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return ints.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static bool HasKey(string key) { return ints.ContainsKey(key); }
-		public static void DeleteAll() { ints.Clear(); }
-		public static void Save() { }
+		internal static void DeleteAll() { ints.Clear(); }
 	}
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -369,7 +358,7 @@ namespace UnityEngine
 		static Touch[] current = new Touch[0];
 
 		internal static void Press(KeyCode key, bool pressed) { pending.Add(new KeyValuePair<KeyCode, bool>(key, pressed)); }
-		internal static void AddTouch(Vector2 position, TouchPhase phase) { pendingTouches.Add(new Touch { fingerId = pendingTouches.Count, position = position, phase = phase }); }
+		internal static void AddTouch(Vector2 position, TouchPhase phase) { pendingTouches.Add(new Touch { position = position, phase = phase }); }
 		internal static void BeginFrame()
 		{
 			foreach (KeyValuePair<KeyCode, bool> p in pending)
@@ -391,7 +380,6 @@ namespace UnityEngine
 		public static bool GetKey(string name) { return held.Contains(Code(name)); }
 		public static Touch[] touches { get { return (Touch[])current.Clone(); } }
 		public static int touchCount { get { return current.Length; } }
-		public static Touch GetTouch(int index) { return current[index]; }
 	}
 
 	public static class Screen
