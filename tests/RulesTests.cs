@@ -99,6 +99,8 @@ public class RulesTests
 		Play.Do("wait 1.2", "click ButtonRestartLostLife", "wait 0.2");
 		Assert.Equal(L.CheckPoint, Play.Player.transform.position.x, 1);
 		Assert.Equal("50", Play.Label("TextTime"));
+		Play.Do("wait 2");
+		Assert.Equal("48", Play.Label("TextTime"));
 	}
 
 	[Fact]
@@ -150,6 +152,8 @@ public class RulesTests
 		Assert.Equal(L.Start, Play.Player.transform.position.x, 1);
 		Assert.Equal("Player1", Play.Player.tag);
 		Assert.False(LostLifeScreen);
+		Assert.True(Play.Get<Camera>("CameraJoyst").enabled && Play.Get<Camera>("CameraGUIup").enabled);
+		Assert.False(Play.Get<AdMobPlugin>("_MAdMobPluginW").visible);
 	}
 
 	[Theory]
