@@ -81,7 +81,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal object waitingFor;
 		internal double resumeAt;
 		internal bool done;
@@ -90,28 +90,18 @@ namespace UnityEngine
 		{
 			if (waitingFor is WaitForSeconds) return Engine.time >= resumeAt;
 			if (waitingFor is AsyncOperation) return ((AsyncOperation)waitingFor).isDone;
-			if (waitingFor is Coroutine) return ((Coroutine)waitingFor).done;
 			return true;
 		}
 
 		// Runs the routine up to its next yield.
 		internal void Resume()
 		{
-			while (stack.Count > 0)
-			{
-				if (owner.destroyed) { done = true; return; }
-				IEnumerator top = stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Debug.LogError(e); done = true; return; }
-				if (!more) { stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { stack.Push((IEnumerator)y); continue; }
-				waitingFor = y;
-				if (y is WaitForSeconds) resumeAt = Engine.time + ((WaitForSeconds)y).seconds;
-				return;
-			}
-			done = true;
+			bool more = false;
+			try { more = !owner.destroyed && routine.MoveNext(); }
+			catch (Exception e) { Debug.LogError(e); }
+			if (!more) { done = true; return; }
+			waitingFor = routine.Current;
+			if (waitingFor is WaitForSeconds) resumeAt = Engine.time + ((WaitForSeconds)waitingFor).seconds;
 		}
 	}
 

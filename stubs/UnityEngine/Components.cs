@@ -114,7 +114,7 @@ namespace UnityEngine
 	}
 
 	// Holds clips by name; a playing state advances by deltaTime x speed and sends its clip's events.
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
@@ -126,8 +126,6 @@ namespace UnityEngine
 			if (this.clip == null) this.clip = clip;
 		}
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
-		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
-		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 		public bool Play() { return clip != null && Play(clip.name); }
 		// Stops the others; a clip already playing goes on without rewinding.

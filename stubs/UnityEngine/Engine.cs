@@ -288,8 +288,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner };
-			c.stack.Push(routine);
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			c.Resume();
 			if (!c.done) coroutines.Add(c);
 			return c;
