@@ -54,9 +54,8 @@ public static class Scenes
 		public const float Spikes = 72f;                  // "Kolia"
 		public const float WaterFrom = 76.5f, WaterTo = 79f;                     // pit with "WaterMove"
 		public const float Stalactites = 83f;             // "spawnStalaktit", at y 7
-		public const float DeathCubeFrom = 86.5f, DeathCubeTo = 88f;             // pit with "deathCube"
 		public const float Finish = 91f;                  // "FinishTo"
-		public const float End = 160f;                  // the ground goes on, for the walk after the finish
+		public const float End = 96f;                     // the ground ends; "deathCube" lies below, 4 wide from here
 		public const float PlatformHeight = 0.6f;
 	}
 
@@ -553,12 +552,11 @@ public static class Scenes
 		return go;
 	}
 
-	// The ground (top at y 0) with its two pits, the raised enemy platforms and the walls.
+	// The ground (top at y 0) with its water pit, the raised enemy platforms and the walls.
 	static void BuildLevelGround()
 	{
 		Solid("Ground", Layout.Wall - 10, Layout.WaterFrom, -1, 0);
-		Solid("Ground", Layout.WaterTo, Layout.DeathCubeFrom, -1, 0);
-		Solid("Ground", Layout.DeathCubeTo, Layout.End, -1, 0);
+		Solid("Ground", Layout.WaterTo, Layout.End, -1, 0);
 		Solid("PitFloor", Layout.WaterFrom, Layout.WaterTo, -4, -3);
 		float h = Layout.PlatformHeight;
 		Solid("RatPlatform", Layout.RatFrom, Layout.RatTo, 0, h);
@@ -652,8 +650,8 @@ public static class Scenes
 		Art(spawner);
 		spawner.AddComponent<spawnStalaktit>().stalaktit = stalactite.transform;
 
-		GameObject deathCube = Obj("deathCube", (Layout.DeathCubeFrom + Layout.DeathCubeTo) / 2, -2.25f);
-		Box(deathCube, new Vector3(Layout.DeathCubeTo - Layout.DeathCubeFrom, 0.5f, 4), Vector3.zero);
+		GameObject deathCube = Obj("deathCube", Layout.End + 2, -2.25f);
+		Box(deathCube, new Vector3(4, 0.5f, 4), Vector3.zero);
 		deathCube.AddComponent<deathCube>();
 
 		GameObject finish = Obj("FinishTo", Layout.Finish, 0f);

@@ -112,12 +112,12 @@ public class GetCtext : MonoBehaviour {
 			audio.pitch = 0.8f;
 		}
         int tempScore2Length = jj.ToString().Length;
-        // Pads shorter numbers to seven characters: 42 becomes 0000042 and 12345 becomes 0012345.
-        if (tempScore2Length < 3) {transform.GetComponent<UILabel>().text = "00000"+ jj.ToString();}
-        else if (tempScore2Length < 4) {transform.GetComponent<UILabel>().text = "0000"+ jj.ToString();}
-        else if (tempScore2Length < 5) {transform.GetComponent<UILabel>().text = "000"+ jj.ToString();}
-        else if (tempScore2Length < 6) {transform.GetComponent<UILabel>().text = "00"+ jj.ToString();}
-        else if (tempScore2Length < 7) {transform.GetComponent<UILabel>().text = "0"+ jj.ToString();}
+        // Pads shorter numbers to six characters: 42 becomes 000042 and 12345 becomes 012345.
+        if (tempScore2Length < 2) {transform.GetComponent<UILabel>().text = "00000"+ jj.ToString();}
+        else if (tempScore2Length < 3) {transform.GetComponent<UILabel>().text = "0000"+ jj.ToString();}
+        else if (tempScore2Length < 4) {transform.GetComponent<UILabel>().text = "000"+ jj.ToString();}
+        else if (tempScore2Length < 5) {transform.GetComponent<UILabel>().text = "00"+ jj.ToString();}
+        else if (tempScore2Length < 6) {transform.GetComponent<UILabel>().text = "0"+ jj.ToString();}
         else{transform.GetComponent<UILabel>().text = jj.ToString();}
         
 		if (jj < ii)

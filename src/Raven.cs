@@ -195,24 +195,24 @@ public class Raven : MonoBehaviour {
 			GameObject Text = GameObject.Find ("TextScore");
 			
 			
-			// The label must hold digits only, or int.Parse throws. Padded to eight digits: 150 +
-			// 200 gives 00000350.
+			// The label must hold digits only, or int.Parse throws. Padded to six digits: 150 +
+			// 200 gives 000350.
 			var numScores = int.Parse (Text.GetComponent<UILabel> ().text);
 			numScores += 200;
 			var scores = numScores.ToString ();
 			var NumLenght = scores.Length;
 			
-			if (NumLenght < 3)
+			if (NumLenght < 1)
 				Text.GetComponent<UILabel> ().text = "000000" + scores;
-			else if (NumLenght < 4)
+			else if (NumLenght < 2)
 				Text.GetComponent<UILabel> ().text = "00000" + scores;
-			else if (NumLenght < 5)
+			else if (NumLenght < 3)
 				Text.GetComponent<UILabel> ().text = "0000" + scores;
-			else if (NumLenght < 6)
+			else if (NumLenght < 4)
 				Text.GetComponent<UILabel> ().text = "000" + scores;
-			else if (NumLenght < 7)
+			else if (NumLenght < 5)
 				Text.GetComponent<UILabel> ().text = "00" + scores;
-			else if (NumLenght < 8)
+			else if (NumLenght < 6)
 				Text.GetComponent<UILabel> ().text = "0" + scores;
 			else
 				Text.GetComponent<UILabel> ().text = scores;

@@ -44,6 +44,21 @@ public class FinishTests
 		Assert.Equal(time, Play.Label("TextTime"));
 	}
 
+	// The hero walks off the ground's end onto the deathCube and is gone; no life is lost, the finish screen goes on.
+	[Fact]
+	public void Job15_DeathCubeTakesTheHeroWhoWalksOffAfterTheFinish()
+	{
+		GameObject hero = Finish();
+		Vector3 last = hero.transform.position;
+		for (int i = 0; i < 600 && hero != null; i++) { last = hero.transform.position; Engine.Step(); }
+		Assert.True(hero == null);
+		Assert.True(last.x > L.End && last.y < -1);
+		Assert.Null(Play.Player);
+		Assert.Equal(5, PlayerPrefs.GetInt("NumPlayerLife"));
+		Assert.False(Exists("TextEnd"));
+		Assert.True(Exists("LabelS2C"));
+	}
+
 	[Theory]
 	[InlineData("WORLD 1 - 2", "WORLD 1 - 3")]
 	[InlineData("WORLD 1 - 4", "WORLD 2 - 1")]
@@ -67,14 +82,14 @@ public class FinishTests
 		foreach (string tally in new[] { "TextAppleC", "TextMonetaC", "TextTimeC" }) Assert.Equal("0", Play.Label(tally));
 		int final = PlayerPrefs.GetInt("NumPlayerScores");
 		Assert.True(final > 1500);
-		Assert.Equal(final.ToString("0000000"), Play.Label("LabelS2C"));
+		Assert.Equal(final.ToString("000000"), Play.Label("LabelS2C"));
 		Play.Do("click ButtonMenuC", "wait 0.1");
 		Assert.Equal("menu", Application.loadedLevelName);
 	}
 
 	// What the HUD shows when the finish screen opens: score + 10 x each apple, coin and second, counted up.
 	[Theory]
-	[InlineData(500, 3, 5, 20, "0000780")]
+	[InlineData(500, 3, 5, 20, "000780")]
 	[InlineData(999990, 0, 1, 1, "1000010")]
 	public void FinalScoreIsScorePlusTenPerAppleCoinAndSecond(int score, int apples, int coins, int seconds, string shown)
 	{
@@ -84,6 +99,7 @@ public class FinishTests
 		Play.Get<UILabel>("TextTime").text = seconds.ToString();
 		Play.Do("wait 2.1");
 		Assert.NotEqual(shown, Play.Label("LabelS2C"));
+		Assert.Equal(6, Play.Label("LabelS2C").Length);
 		Play.Do("wait 2");
 		Assert.Equal(shown, Play.Label("LabelS2C"));
 		Assert.Equal(int.Parse(shown), PlayerPrefs.GetInt("NumPlayerScores"));
@@ -184,6 +200,11 @@ public class FinishTests
 		Assert.Equal("Axe", Play.Label("LabelWeapon"));
 		Assert.Equal("Sword", Play.Label("LabelStorage0"));
 		Assert.Equal("AxeModel(Clone)", weaponPoint.GetChild(0).name);
+		// The sword held over the boots slot stays on the cursor, and the boots stay on.
+		Play.Do("click StorageSlot1", "click SlotBoots", "click StorageSlot0", "click SlotBoots", "wait 0.1");
+		Assert.Equal("Boots", Play.Label("LabelBoots"));
+		Assert.Equal("Sword", UIItemSlot.draggedItem.name);
+		Assert.Equal("BootsModel(Clone)", GameObject.Find("AttachBoots").transform.GetChild(0).name);
 
 		InvEquipment worn = Play.Get<InvEquipment>("Character");
 		InvBaseItem.Slot[] slots = (InvBaseItem.Slot[])Enum.GetValues(typeof(InvBaseItem.Slot));

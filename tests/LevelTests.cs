@@ -104,7 +104,7 @@ public class LevelTests
 	[Theory]
 	[InlineData("rat", -1f, 0.65f, 1.3f, 2, "001200")]
 	[InlineData("spider", -0.6f, 0.65f, 1.3f, 1, "001100")]
-	[InlineData("raven", -0.7f, 1f, 3.4f, 1, "00001200")]
+	[InlineData("raven", -0.7f, 1f, 3.4f, 1, "001200")]
 	[InlineData("boar", -1f, 0.65f, 1.5f, 2, "001200")]
 	[InlineData("bigBoar", -1.2f, 0.65f, 1.9f, 3, "001200")]
 	public void Job13_EnemyHurtsPatrolsDiesToStompsAndScores(string name, float front, float y, float top, int stomps, string score)
@@ -131,14 +131,14 @@ public class LevelTests
 		Assert.Equal(score, Play.Label("TextScore"));
 	}
 
-	// textScoreStart and the five scorers each pad the label themselves: six digits, the raven eight.
+	// textScoreStart and the five scorers each pad the label themselves: six digits.
 	[Theory]
 	[InlineData("start", 7, "000007")]
 	[InlineData("start", 1234567, "1234567")]
 	[InlineData("rat", 99800, "100000")]
 	[InlineData("spider", 9900, "010000")]
-	[InlineData("raven", 0, "00000200")]
-	[InlineData("raven", 999800, "01000000")]
+	[InlineData("raven", 0, "000200")]
+	[InlineData("raven", 999800, "1000000")]
 	[InlineData("box", 950, "001000")]
 	[InlineData("club", 999000, "1000000")]
 	public void Scorers_PadTheScoreLabel(string scorer, int stored, string shown)

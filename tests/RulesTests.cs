@@ -51,19 +51,19 @@ public class RulesTests
 		Assert.Equal(dies ? 4 : 5, PlayerPrefs.GetInt("NumPlayerLife"));
 	}
 
+	// The deathCube past the finish: FinishTests.Job15_DeathCubeTakesTheHeroWhoWalksOffAfterTheFinish.
 	[Theory]
-	[InlineData(L.Spikes, 0.05f, "wait 1.2", true)]
-	[InlineData((L.WaterFrom + L.WaterTo) / 2, 0.05f, "wait 1.6", true)]
-	[InlineData(L.Stalactites, 0.05f, "wait 3.2", true)]
-	[InlineData((L.DeathCubeFrom + L.DeathCubeTo) / 2, 0.5f, "wait 1", false)]
-	public void Job15_HazardsKillOrRemoveThePlayer(float x, float y, string wait, bool costsALife)
+	[InlineData(L.Spikes, "wait 1.2")]
+	[InlineData((L.WaterFrom + L.WaterTo) / 2, "wait 1.6")]
+	[InlineData(L.Stalactites, "wait 3.2")]
+	public void Job15_HazardsKillThePlayer(float x, string wait)
 	{
 		Play.Level();
-		Play.PlaceAt(x, y);
+		Play.PlaceAt(x);
 		GameObject player = Play.Player;
 		Play.Do(wait);
 		Assert.True(player == null || !player.GetComponent<HatGuyBasicPlatformController>().enabled);
-		if (costsALife) Assert.Equal("4", Play.Label("TextLives"));
+		Assert.Equal("4", Play.Label("TextLives"));
 	}
 
 	[Fact]

@@ -17,11 +17,13 @@ public class InvEquipment : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the item (null empties the slot) in the slot; returns the item taken off, or null.
+	/// Puts the item (null empties the slot) in the slot; returns the item taken off, or null. An item of
+	/// another slot's kind is returned as it is, and the slot keeps what it had.
 	/// </summary>
 
 	public InvGameItem Replace (InvBaseItem.Slot slot, InvGameItem item)
 	{
+		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem prev = GetItem(slot);
 		mItems[slot] = item;
 		Attach(transform, slot, (item != null) ? item.baseItem.attachment : null);
