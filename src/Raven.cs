@@ -202,9 +202,7 @@ public class Raven : MonoBehaviour {
 			var scores = numScores.ToString ();
 			var NumLenght = scores.Length;
 			
-			if (NumLenght < 1)
-				Text.GetComponent<UILabel> ().text = "000000" + scores;
-			else if (NumLenght < 2)
+			if (NumLenght < 2)
 				Text.GetComponent<UILabel> ().text = "00000" + scores;
 			else if (NumLenght < 3)
 				Text.GetComponent<UILabel> ().text = "0000" + scores;
