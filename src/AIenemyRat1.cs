@@ -224,6 +224,7 @@ public class AIenemyRat1 : MonoBehaviour {
 	
 	public void GetHit()
 	{
+		if(kolvoLive == 0) return;
 		kolvoLive--;
 		if(kolvoLive == 0)
 		{

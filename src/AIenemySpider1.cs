@@ -209,6 +209,7 @@ public class AIenemySpider1 : MonoBehaviour {
 		if(kolvoLive<0)
 		{
 			kolvoLive = 0;
+			return;
 		}
 		if(kolvoLive == 0)
 		{

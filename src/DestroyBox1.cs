@@ -13,7 +13,6 @@ public class DestroyBox1 : MonoBehaviour {
 		_gameObject = gameObject;
 		_transform = transform;
 		
-		destroyPrefab.localScale = _transform.localScale;
 		_AudioManager = GameObject.Find("_AudioManager");
 	}
 	void OnCollisionEnter(Collision hit)
@@ -41,7 +40,8 @@ public class DestroyBox1 : MonoBehaviour {
 	void Destruct()//структура разрушения Box1
 	{
 	Instantiate(FXPrefab, _transform.position, _transform.rotation);
-	Instantiate(destroyPrefab, _transform.position, _transform.rotation);
+		Transform debris = (Transform)Instantiate(destroyPrefab, _transform.position, _transform.rotation);
+		debris.localScale = _transform.localScale;
 		Transform clone = (Transform)Instantiate( coin, _transform.position, _transform.rotation );
 		clone.GetComponent<Moneta>().Zahvat = true;
 		_AudioManager.GetComponent<AudioManager>().CreateSound("pickupFire");

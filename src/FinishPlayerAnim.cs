@@ -41,7 +41,7 @@ public class FinishPlayerAnim : MonoBehaviour {
                 _gotovo = true;
             }
         }
-        else if (Physics.Raycast(transform.position, -Vector3.up, 0.4f))
+        else if (rigidbody.velocity.y < 0 && Physics.Raycast(transform.position, -Vector3.up, 0.4f))
         {
             _end = true;
         }

@@ -106,7 +106,7 @@ public class GetCtext : MonoBehaviour {
 			jj = jj + 10;
 			audio.pitch = 1f;
 		}
-		else
+		else if (jj < ii)
 		{
 			jj = jj + 1;
 			audio.pitch = 0.8f;

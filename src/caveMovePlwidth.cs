@@ -40,7 +40,7 @@ public class caveMovePlwidth : MonoBehaviour {
 	}	 
 	
 	private void OnTriggerExit (Collider other){
-		if (other.tag.Equals("Player1") || other.tag.Equals("GODEMODE")){
+		if (other.tag.Equals("Player1") || other.tag.Equals("GODEMODE") || other.tag.Equals("Enemy")){
 				other.transform.parent = null;
 		}
 	}

@@ -21,6 +21,7 @@ public class pauseBclick : MonoBehaviour {
 		} else{
 			Destroy(t.gameObject);
 			transform.parent.camera.enabled = true;
+			transform.parent.GetComponent<UICamera>().enabled = true;
 			Time.timeScale = 1f;
 			GameObject.Find("_AudioManager").GetComponent<AudioManager>().SoundVolume();
 		}

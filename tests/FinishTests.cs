@@ -31,15 +31,16 @@ public class FinishTests
 		Play.Do("wait 0.2");
 		Assert.True(Exists("FinishCamera(Clone)"));
 		float x = hero.transform.position.x, top = 0;
-		bool turned = false;
+		bool turned = false, jumpAtTop = false;
 		for (int i = 0; i < 150; i++)
 		{
 			Engine.Step();
+			if (hero.transform.position.y > top) jumpAtTop = hero.animation.IsPlaying("jump");
 			top = Math.Max(top, hero.transform.position.y);
 			turned |= Math.Abs(hero.transform.eulerAngles.y - 180) < 5;
 		}
 		Assert.True(turned);
-		Assert.True(top > 1);
+		Assert.True(top > 1 && jumpAtTop);
 		Assert.True(hero.transform.position.x > x + 1);
 		Assert.Equal(time, Play.Label("TextTime"));
 	}

@@ -131,6 +131,18 @@ public class LevelTests
 		Assert.Equal(score, Play.Label("TextScore"));
 	}
 
+	// A spider killed by the club and hit by an apple before it goes scores once.
+	[Fact]
+	public void Job13_SpiderHitAgainWhileDyingScoresOnce()
+	{
+		Play.Level();
+		Play.PlaceAt(L.Club);
+		Play.PlaceAt(X("spider") - 0.8f, L.PlatformHeight + 0.05f);
+		Play.Do("down X", "up X", "wait 0.05", "down C", "up C", "wait 1.2");
+		Assert.Null(GameObject.Find("spider"));
+		Assert.Equal("001100", Play.Label("TextScore"));
+	}
+
 	// textScoreStart and the five scorers each pad the label themselves: six digits.
 	[Theory]
 	[InlineData("start", 7, "000007")]

@@ -81,6 +81,14 @@ public class RulesTests
 		Assert.Same(platform, Play.Player.transform.parent);
 		Assert.Equal(platform.position.x, Play.Player.transform.position.x, 1);
 		Assert.True(Math.Abs(Play.Player.transform.position.x - x) > 0.9f);
+		// An enemy that rides it is let go when it leaves.
+		Transform rat = GameObject.Find("rat").transform;
+		rat.position = platform.position;
+		Play.Do("wait 0.1");
+		Assert.Same(platform, rat.parent);
+		rat.position = new Vector3(L.Rat, L.PlatformHeight, 0);
+		Play.Do("wait 0.1");
+		Assert.Null(rat.parent);
 
 		Transform box = GameObject.Find("BoxWater").transform;
 		float min = box.position.x, max = min;
@@ -172,6 +180,7 @@ public class RulesTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(GameObject.Find("TextPause"));
 		Assert.Equal("99", Play.Label("TextTime"));
+		Assert.True(Play.Get<UICamera>("CameraJoyst").enabled);
 	}
 
 	[Theory]
