@@ -19,7 +19,7 @@ public class AIenemyRat1 : MonoBehaviour {
 		public float speed;//скорость
 		RaycastHit hit;
 		RaycastHit hit2;
-		GameObject MG;
+		GameObject GM;
 		GameObject _AudioManager;
 		
 		bool dubinkaHit;
@@ -45,7 +45,7 @@ public class AIenemyRat1 : MonoBehaviour {
 				_transform.rotation = _leftRotation;
 				_rotationAmount = -1f;
 			}
-		MG = GameObject.FindGameObjectWithTag("GameManager");
+		GM = GameObject.FindGameObjectWithTag("GameManager");
 	}
 	
 	void Update()
@@ -147,7 +147,7 @@ public class AIenemyRat1 : MonoBehaviour {
 							_AudioManager.GetComponent<AudioManager>().CreateSound("killRat");
 							hit.collider.tag = "GODEMODE";//возможность не проходит повторный урон
 							hit.rigidbody.AddForce(5f *direction, 5f, 0f, ForceMode.Impulse);
-							MG.GetComponent<GameManager>().Povrezdenie();
+							GM.GetComponent<GameManager>().Povrezdenie();
 						}
 						else if (hit.collider.tag.Equals("GODEMODE"))
 						{

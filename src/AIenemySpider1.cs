@@ -14,7 +14,7 @@ public class AIenemySpider1 : MonoBehaviour {
 	RaycastHit hit2;
 	
 	public float speed;//скорость
-	GameObject MG;
+	GameObject GM;
 	GameObject _AudioManager;
 	public int kolvoLive = 1;
 	Quaternion _leftRotation = Quaternion.Euler(0f, 90f, 0f);
@@ -38,7 +38,7 @@ public class AIenemySpider1 : MonoBehaviour {
 				_transform.rotation = _leftRotation;
 				_rotationAmount = -1f;
 			}
-		MG = GameObject.FindGameObjectWithTag("GameManager");
+		GM = GameObject.FindGameObjectWithTag("GameManager");
 	}
 	
 	
@@ -94,7 +94,7 @@ public class AIenemySpider1 : MonoBehaviour {
 					if (hit.collider.tag.Equals("Player1"))
 					{
 						hit.rigidbody.velocity = new Vector3 (3 * direction, 3, 0);
-						MG.GetComponent<GameManager>().Povrezdenie();
+						GM.GetComponent<GameManager>().Povrezdenie();
 					}
 					else if (hit.collider.tag.Equals("GODEMODE"))
 					{

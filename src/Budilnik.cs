@@ -5,7 +5,7 @@ public class Budilnik : MonoBehaviour {
 	public int seconds = 160;
 	GameObject textTime;
 	GameObject _AudioManager;
-	GameObject MG;
+	GameObject GM;
 	
 	public void Start()
 	{
@@ -14,7 +14,7 @@ public class Budilnik : MonoBehaviour {
 		_AudioManager = GameObject.Find("_AudioManager");
 		textTime.GetComponent<UILabel>().text = seconds.ToString();
 		textTime.GetComponent<UILabel>().color = Color.white;
-		MG = GameObject.FindGameObjectWithTag("GameManager");
+		GM = GameObject.FindGameObjectWithTag("GameManager");
 		CancelInvoke("Countdown");
 		InvokeRepeating("Countdown", 1, 1);
 	}
@@ -29,7 +29,7 @@ public class Budilnik : MonoBehaviour {
         if ((seconds -= 1) == 0)
         {
 			_AudioManager.GetComponent<AudioManager>().CreateSound("timeEnd");
-			MG.GetComponent<GameManager>().PlayerDeathTime();
+			GM.GetComponent<GameManager>().PlayerDeathTime();
 			CancelInvoke("Countdown");
            
         }

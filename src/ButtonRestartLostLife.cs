@@ -38,8 +38,8 @@ public class ButtonRestartLostLife : MonoBehaviour {
 		int textInt = int.Parse(textNum);
 		if(textInt > 0)
 		{
-			GameObject MS = GameObject.FindGameObjectWithTag("GameManager");
-			MS.GetComponent<GameManager>().InstNewLife();
+			GameObject GM = GameObject.FindGameObjectWithTag("GameManager");
+			GM.GetComponent<GameManager>().InstNewLife();
 			Destroy(lostLifeCamera,0.1f);
 		}
 		else 

@@ -11,8 +11,8 @@ public class CheckPoint : MonoBehaviour {
 		if(other.gameObject.tag.Equals("Player1") || other.gameObject.tag.Equals("GODEMODE"))
 		{
 			Destroy(collider);
-			GameObject MG = GameObject.FindGameObjectWithTag("GameManager");
-			MG.GetComponent<GameManager>().setInsTarget(gameObject.transform);
+			GameObject GM = GameObject.FindGameObjectWithTag("GameManager");
+			GM.GetComponent<GameManager>().setInsTarget(gameObject.transform);
 			animation.Play();
 			_AudioManager.GetComponent<AudioManager>().CreateSound("checkpoint");
 		}

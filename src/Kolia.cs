@@ -3,11 +3,11 @@ using System.Collections;
 
 public class Kolia : MonoBehaviour {
 	
-	GameObject MG;
+	GameObject GM;
 	
 	// Use this for initialization
 	void Start () {
-		MG = GameObject.FindGameObjectWithTag("GameManager");
+		GM = GameObject.FindGameObjectWithTag("GameManager");
 	}
 	
 	void OnTriggerEnter(Collider hit)
@@ -18,7 +18,7 @@ public class Kolia : MonoBehaviour {
 		{
 			transform.collider.enabled = false;
 			StartCoroutine(CEN(1f));
-			MG.GetComponent<GameManager>().PlayerDeath();
+			GM.GetComponent<GameManager>().PlayerDeath();
 		}
 		
 	}

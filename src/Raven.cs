@@ -25,7 +25,7 @@ public class Raven : MonoBehaviour {
 	private RaycastHit hit2;
 	
 	public float speed;
-	private GameObject MG;
+	private GameObject GM;
 	private bool live = true;
 	public float turnSpeed = 7.5f;
 
@@ -49,7 +49,7 @@ public class Raven : MonoBehaviour {
 			_rotationAmount = -1;
 		}
 		
-		MG = GameObject.FindGameObjectWithTag ("GameManager");
+		GM = GameObject.FindGameObjectWithTag ("GameManager");
 	}
 		
 	void  Update (){
@@ -120,7 +120,7 @@ public class Raven : MonoBehaviour {
 						// Knockback pushes the player along the raven's travel direction and
 						// upward.
 						hit.rigidbody.AddForce(5*direction,5,0,ForceMode.Impulse);
-						MG.GetComponent<GameManager>().Povrezdenie();
+						GM.GetComponent<GameManager>().Povrezdenie();
 					}
 					else if (!_facingRight && !_turning) {
 						_turning = true;

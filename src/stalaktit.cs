@@ -5,10 +5,10 @@ public class stalaktit : MonoBehaviour {
 	public Transform FXprefab;
 	private GameObject _AudioManager;
 
-	private GameObject MG;
+	private GameObject GM;
 
 	void Start () {
-		MG = GameObject.FindGameObjectWithTag("GameManager");
+		GM = GameObject.FindGameObjectWithTag("GameManager");
 		_AudioManager = GameObject.Find("_AudioManager");
 	}
 	
@@ -19,7 +19,7 @@ public class stalaktit : MonoBehaviour {
 		// Player1 takes damage.
 		Destroy(gameObject);
 		if (collision.transform.tag.Equals("Player1")){
-			MG.GetComponent<GameManager>().Povrezdenie();
+			GM.GetComponent<GameManager>().Povrezdenie();
 		}
 	}
 }
