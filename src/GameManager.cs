@@ -29,7 +29,7 @@ public class GameManager : MonoBehaviour {
 	public Transform Player1;
 	public Transform StartInstance;
 	public Transform LostLifeCamera;
-    private Transform pp;
+    private Transform player;
 	public Transform targetInstance;
 	public Transform Dubinka;
 	public Transform DeathPrefab;
@@ -44,8 +44,8 @@ public class GameManager : MonoBehaviour {
 		// Set instantiation transform to the start position at beginning of level
         targetInstance = StartInstance;
         // The spawned player is renamed from its clone name to Player1.
-        pp = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
-        pp.gameObject.name = "Player1";
+        player = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
+        player.gameObject.name = "Player1";
 	}
     void Start()
     {
@@ -58,10 +58,10 @@ public class GameManager : MonoBehaviour {
 		// While dubinka2 is visible, damage costs the item instead of a life: the player turns
 		// GODEMODE, the item drops, and its saved flag is cleared.
 		if (GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled == true) {
-			pp.tag = "GODEMODE";
-			Instantiate(Dubinka, pp.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
-			Transform Flash = (Transform)Instantiate(FlashPrefab, pp.position+ new Vector3(0, 0.3f, 0), pp.rotation);
-			Flash.parent =pp;
+			player.tag = "GODEMODE";
+			Instantiate(Dubinka, player.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
+			Transform Flash = (Transform)Instantiate(FlashPrefab, player.position+ new Vector3(0, 0.3f, 0), player.rotation);
+			Flash.parent =player;
 			GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled = false;
 			PlayerPrefs.SetInt("dubinka", 0);
 			GameObject.Find("CameraJoyst").GetComponent<NGUIjoystick>().CheckButtons();
@@ -76,22 +76,22 @@ public class GameManager : MonoBehaviour {
         _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
 		// Particle effect that makes hatguy dissapear
 		//--Отключаем движение но атнимацию запускаем
-		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		player.GetComponent<HatGuyBasicPlatformController>().enabled = false;
 		// Kinematic and with its collider off, the body stops falling and no longer collides
 		// during the death animation.
-		pp.rigidbody.isKinematic = true;
-		Instantiate(DeathPrefab, pp.position, pp.rotation);
-		pp.GetComponent<CapsuleCollider>().enabled = false;
+		player.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, player.position, player.rotation);
+		player.GetComponent<CapsuleCollider>().enabled = false;
 		// A held item is dropped and cleared on death too.
 		if (GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled == true) {
-			Instantiate(Dubinka, pp.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
+			Instantiate(Dubinka, player.position+ new Vector3(0, 0, -0.4f), Dubinka.rotation);
 			GameObject.FindGameObjectWithTag("dubinka2").GetComponent<MeshRenderer>().enabled = false;
 			PlayerPrefs.SetInt("dubinka", 0);
 			GameObject.Find("CameraJoyst").GetComponent<NGUIjoystick>().CheckButtons();
 		}
-		pp.animation.Play("dead");
+		player.animation.Play("dead");
 		// The body stays 3 s for the animation, and the lost-life camera comes after 1 s.
-		Destroy(pp.gameObject, 3);
+		Destroy(player.gameObject, 3);
 		StartCoroutine(MinusLive(1f));
 	}
 	
@@ -100,13 +100,13 @@ public class GameManager : MonoBehaviour {
         _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
 		// Particle effect that makes hatguy dissapear
 		//--Отключаем движение но атнимацию запускаем
-		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
-		pp.rigidbody.isKinematic = true;
-		Instantiate(DeathPrefab, pp.position, pp.rotation);
-		pp.GetComponent<CapsuleCollider>().enabled = false;
+		player.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		player.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, player.position, player.rotation);
+		player.GetComponent<CapsuleCollider>().enabled = false;
 
-		pp.animation.Play("dead");
-		Destroy(pp.gameObject, 3);
+		player.animation.Play("dead");
+		Destroy(player.gameObject, 3);
 		// A timeout death waits 2 s before the lost-life camera.
 		StartCoroutine(MinusLive(2f));
 	}
@@ -115,13 +115,13 @@ public class GameManager : MonoBehaviour {
 	{
         _AudioManager.GetComponent<AudioManager>().CreateSound("povrezdenie");  
 		// Particle effect that makes hatguy dissapear
-		pp.GetComponent<HatGuyBasicPlatformController>().enabled = false;
-		pp.rigidbody.isKinematic = true;
-		Instantiate(DeathPrefab, pp.position, pp.rotation);
-		pp.GetComponent<CapsuleCollider>().enabled = false;
+		player.GetComponent<HatGuyBasicPlatformController>().enabled = false;
+		player.rigidbody.isKinematic = true;
+		Instantiate(DeathPrefab, player.position, player.rotation);
+		player.GetComponent<CapsuleCollider>().enabled = false;
 
 		// This variant removes the player at once, with no death animation.
-		Destroy(pp.gameObject);
+		Destroy(player.gameObject);
 		StartCoroutine(MinusLive(1f));
 	}
 
@@ -138,9 +138,9 @@ public class GameManager : MonoBehaviour {
             textLives.GetComponent<Budilnik>().seconds = (int)(TimeForLevel / 2);
             textLives.GetComponent<Budilnik>().Start();
         }
-	    // pp is reassigned, so later damage and death apply to the new player.
-	    pp = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
-        pp.gameObject.name = "Player1";
+	    // player is reassigned, so later damage and death apply to the new player.
+	    player = (Transform)Instantiate(Player1, targetInstance.position, Player1.rotation);
+        player.gameObject.name = "Player1";
         textLives2.GetComponent<NumLifesText>().Awake();
 	}
         
