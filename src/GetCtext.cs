@@ -2,58 +2,58 @@ using UnityEngine;
 using System.Collections;
 
 public class GetCtext : MonoBehaviour {
-	int ii;
-	float ttt;
+	int count;
+	float stepTime;
 	
 	// Use this for initialization
 	void Start () {
 	// The object's name decides which label is copied and counted down.
 	if (gameObject.name.Equals("TextAppleC")){
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextApple").GetComponent<UILabel>().text;
-		ii = int.Parse(transform.GetComponent<UILabel>().text);
+		count = int.Parse(transform.GetComponent<UILabel>().text);
 		// Spreads the countdown over about 2 s: a count of 40 gives 0.05 s per step.
-		ttt = (float)2/ii;
-		if(ii > 0)
+		stepTime = (float)2/count;
+		if(count > 0)
 		{
 			// The start delays of 1, 2 and 3 s make the tallies run one after another.
-			StartCoroutine(TimeD0(1.0f));
+			StartCoroutine(CountDownAfter(1.0f));
 		}
 		}
 		else if (gameObject.name.Equals("TextMonetaC")){
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextMoneta").GetComponent<UILabel>().text;
-		ii = int.Parse(transform.GetComponent<UILabel>().text);
-		ttt = (float)2/ii;
-		if(ii > 0)
+		count = int.Parse(transform.GetComponent<UILabel>().text);
+		stepTime = (float)2/count;
+		if(count > 0)
 		{
-			StartCoroutine(TimeD0(2.0f));
+			StartCoroutine(CountDownAfter(2.0f));
 		}
 		}
 		else if (gameObject.name.Equals("TextTimeC")){
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextTime").GetComponent<UILabel>().text;
-		ii = int.Parse(transform.GetComponent<UILabel>().text);
-		ttt = (float)2/ii;
-			StartCoroutine(TimeD0(3.0f));
+		count = int.Parse(transform.GetComponent<UILabel>().text);
+		stepTime = (float)2/count;
+			StartCoroutine(CountDownAfter(3.0f));
 		}
 		else if (gameObject.name.Equals("LabelS2C")){
-            string tempScore0  = GameObject.Find("TextScore").GetComponent<UILabel>().text;
-            transform.GetComponent<UILabel>().text = tempScore0;
-            string tempScore1 = GameObject.Find("TextApple").GetComponent<UILabel>().text;
-            string tempScore2 = GameObject.Find("TextMoneta").GetComponent<UILabel>().text;
-            string tempScore3 = GameObject.Find("TextTime").GetComponent<UILabel>().text;
+            string scoreText  = GameObject.Find("TextScore").GetComponent<UILabel>().text;
+            transform.GetComponent<UILabel>().text = scoreText;
+            string applesText = GameObject.Find("TextApple").GetComponent<UILabel>().text;
+            string coinsText = GameObject.Find("TextMoneta").GetComponent<UILabel>().text;
+            string secondsText = GameObject.Find("TextTime").GetComponent<UILabel>().text;
             
             
 
-            int tempScoreint0 =  int.Parse(tempScore0);
-            int tempScoreint1 = int.Parse(tempScore1)*10;
-            int tempScoreint2 = int.Parse(tempScore2)*10;
-            int tempScoreint3 = int.Parse(tempScore3)*10;
+            int score =  int.Parse(scoreText);
+            int applePoints = int.Parse(applesText)*10;
+            int coinPoints = int.Parse(coinsText)*10;
+            int secondPoints = int.Parse(secondsText)*10;
             // Each apple, coin and remaining second is worth 10: a score of 500 with 3 apples, 5
             // coins and 20 s gives 780.
-            ii = tempScoreint1 + tempScoreint2 + tempScoreint3 + tempScoreint0;
-            PlayerPrefs.SetInt("NumPlayerScores", ii);//--Обновление таблицы с результатами
+            count = applePoints + coinPoints + secondPoints + score;
+            PlayerPrefs.SetInt("NumPlayerScores", count);//--Обновление таблицы с результатами
             // The count-up is paced over about 4.1 s of steps, shortened by the 10-point jumps.
-            ttt = (float)4.1 / ii;
-            if (ii > 0)
+            stepTime = (float)4.1 / count;
+            if (count > 0)
             {
                 StartCoroutine(FinalScore(1.0f));
             }
@@ -63,7 +63,7 @@ public class GetCtext : MonoBehaviour {
 	IEnumerator FinalScore(float waitingTime)
     {
         yield return new WaitForSeconds(waitingTime);
-		StartCoroutine(FinalScore2());
+		StartCoroutine(CountUp());
 		StartCoroutine(FinalScoreAudio());
     }
 	
@@ -78,51 +78,51 @@ public class GetCtext : MonoBehaviour {
     }
 	
 	
-	IEnumerator TimeD0(float waitingTime)
+	IEnumerator CountDownAfter(float waitingTime)
     {
         yield return new WaitForSeconds(waitingTime);
-		StartCoroutine(TimeD());
+		StartCoroutine(CountDown());
     }
 	
-	IEnumerator TimeD()
+	IEnumerator CountDown()
     {
-        yield return new WaitForSeconds(ttt);
-		ii = ii - 1;
-		transform.GetComponent<UILabel>().text = ii.ToString();
-		if (ii > 0)
+        yield return new WaitForSeconds(stepTime);
+		count = count - 1;
+		transform.GetComponent<UILabel>().text = count.ToString();
+		if (count > 0)
 		{
-			StartCoroutine(TimeD());
+			StartCoroutine(CountDown());
 		}
     }
 	
-	IEnumerator FinalScore2()
+	IEnumerator CountUp()
     {
-        yield return new WaitForSeconds(ttt);
-		int jj = int.Parse(transform.GetComponent<UILabel>().text);
+        yield return new WaitForSeconds(stepTime);
+		int shown = int.Parse(transform.GetComponent<UILabel>().text);
 		// Steps by 10 at normal pitch while more than 100 short, then by 1 at lower pitch. The
-		// 10-step is never taken within 100, so jj never passes ii.
-		if (ii -jj > 100)
+		// 10-step is never taken within 100, so shown never passes count.
+		if (count -shown > 100)
 		{
-			jj = jj + 10;
+			shown = shown + 10;
 			audio.pitch = 1f;
 		}
-		else if (jj < ii)
+		else if (shown < count)
 		{
-			jj = jj + 1;
+			shown = shown + 1;
 			audio.pitch = 0.8f;
 		}
-        int tempScore2Length = jj.ToString().Length;
+        int shownLength = shown.ToString().Length;
         // Pads shorter numbers to six characters: 42 becomes 000042 and 12345 becomes 012345.
-        if (tempScore2Length < 2) {transform.GetComponent<UILabel>().text = "00000"+ jj.ToString();}
-        else if (tempScore2Length < 3) {transform.GetComponent<UILabel>().text = "0000"+ jj.ToString();}
-        else if (tempScore2Length < 4) {transform.GetComponent<UILabel>().text = "000"+ jj.ToString();}
-        else if (tempScore2Length < 5) {transform.GetComponent<UILabel>().text = "00"+ jj.ToString();}
-        else if (tempScore2Length < 6) {transform.GetComponent<UILabel>().text = "0"+ jj.ToString();}
-        else{transform.GetComponent<UILabel>().text = jj.ToString();}
+        if (shownLength < 2) {transform.GetComponent<UILabel>().text = "00000"+ shown.ToString();}
+        else if (shownLength < 3) {transform.GetComponent<UILabel>().text = "0000"+ shown.ToString();}
+        else if (shownLength < 4) {transform.GetComponent<UILabel>().text = "000"+ shown.ToString();}
+        else if (shownLength < 5) {transform.GetComponent<UILabel>().text = "00"+ shown.ToString();}
+        else if (shownLength < 6) {transform.GetComponent<UILabel>().text = "0"+ shown.ToString();}
+        else{transform.GetComponent<UILabel>().text = shown.ToString();}
         
-		if (jj < ii)
+		if (shown < count)
 		{
-			StartCoroutine(FinalScore2());
+			StartCoroutine(CountUp());
 		}
 		else
 		{
