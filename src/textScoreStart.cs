@@ -14,35 +14,35 @@ public class textScoreStart : MonoBehaviour {
 			
 
 	
-		int tempScoreLength = PlayerPrefs.GetInt("NumPlayerScores").ToString().Length;		
-		if(tempScoreLength<2) 
+		int scoreLength = PlayerPrefs.GetInt("NumPlayerScores").ToString().Length;		
+		if(scoreLength<2) 
 		{transform.GetComponent<UILabel>().text ="00000"+PlayerPrefs.GetInt("NumPlayerScores");}
-		else if(tempScoreLength<3) 
+		else if(scoreLength<3) 
 		{transform.GetComponent<UILabel>().text ="0000"+PlayerPrefs.GetInt("NumPlayerScores");}
-		else if(tempScoreLength<4) 
+		else if(scoreLength<4) 
 		{transform.GetComponent<UILabel>().text ="000"+PlayerPrefs.GetInt("NumPlayerScores");}
-		else if(tempScoreLength<5) 
+		else if(scoreLength<5) 
 		{transform.GetComponent<UILabel>().text ="00"+PlayerPrefs.GetInt("NumPlayerScores");}
-		else if(tempScoreLength<6) 
+		else if(scoreLength<6) 
 		{transform.GetComponent<UILabel>().text ="0"+PlayerPrefs.GetInt("NumPlayerScores");}
 		else
 		{transform.GetComponent<UILabel>().text =PlayerPrefs.GetInt("NumPlayerScores").ToString();}
 
-		StartCoroutine(Start2(5f));
+		StartCoroutine(ExtraLifeAfter(5f));
 		
 		
 			
 
 	}
 
-	IEnumerator Start2(float wt)
+	IEnumerator ExtraLifeAfter(float waitingTime)
 	{
-		yield return new WaitForSeconds(wt);
+		yield return new WaitForSeconds(waitingTime);
 
 				if(PlayerPrefs.GetInt("NumPlayerScores")>= 100000)
 				{
 					
-					StartCoroutine(FinalScore2());
+					StartCoroutine(CountDownToExtraLife());
 					
 					if(PlayerPrefs.GetInt("soundT")==0)
 					{
@@ -56,51 +56,51 @@ public class textScoreStart : MonoBehaviour {
 		
 	}
 
-	IEnumerator FinalScore2()
+	IEnumerator CountDownToExtraLife()
 	{
 		yield return new WaitForSeconds(0f);
 
-			int jj = int.Parse(transform.GetComponent<UILabel>().text);
+			int shown = int.Parse(transform.GetComponent<UILabel>().text);
 
 
-			if(jj>1000)
+			if(shown>1000)
 
 			{
-				jj-=1000;			
+				shown-=1000;			
 				audio.pitch = 1;
 			}
 			
-		else if(jj>100)
+		else if(shown>100)
 			{
-				jj-=10;
+				shown-=10;
 				audio.pitch = 1;
 			}
 			
 		else
 			{
-				jj--;
+				shown--;
 				audio.pitch = 0.8f;
 			
 			}
 
 			
-			int tempScore2Length = jj.ToString().Length;		
-			if(tempScore2Length<2) 
-			{transform.GetComponent<UILabel>().text ="00000"+jj;}
-			else if(tempScore2Length<3) 
-			{transform.GetComponent<UILabel>().text ="0000"+jj;}
-			else if(tempScore2Length<4) 
-			{transform.GetComponent<UILabel>().text ="000"+jj;}
-			else if(tempScore2Length<5) 
-			{transform.GetComponent<UILabel>().text ="00"+jj;}
-			else if(tempScore2Length<6) 
-			{transform.GetComponent<UILabel>().text ="0"+jj;}
+			int shownLength = shown.ToString().Length;		
+			if(shownLength<2) 
+			{transform.GetComponent<UILabel>().text ="00000"+shown;}
+			else if(shownLength<3) 
+			{transform.GetComponent<UILabel>().text ="0000"+shown;}
+			else if(shownLength<4) 
+			{transform.GetComponent<UILabel>().text ="000"+shown;}
+			else if(shownLength<5) 
+			{transform.GetComponent<UILabel>().text ="00"+shown;}
+			else if(shownLength<6) 
+			{transform.GetComponent<UILabel>().text ="0"+shown;}
 			else
-			{transform.GetComponent<UILabel>().text =jj.ToString();}
+			{transform.GetComponent<UILabel>().text =shown.ToString();}
 
-	if(jj>PlayerPrefs.GetInt("NumPlayerScores")-100000)
+	if(shown>PlayerPrefs.GetInt("NumPlayerScores")-100000)
 	{
-		StartCoroutine(FinalScore2());
+		StartCoroutine(CountDownToExtraLife());
 
 	}
 	else 
@@ -109,10 +109,10 @@ public class textScoreStart : MonoBehaviour {
 		audio.Stop();
 		GameObject.Find("_AudioManager").GetComponent<AudioManager>().CreateSound("checkpoint");			
 
-		GameObject TextL =  GameObject.Find("TextLives");
-		TextL.animation.Play();
-		Instantiate(Heart,TextL.transform.position,TextL.transform.rotation);
-		TextL.GetComponent<UILabel>().text = (PlayerPrefs.GetInt("NumPlayerLife")+1).ToString();
+		GameObject textLives =  GameObject.Find("TextLives");
+		textLives.animation.Play();
+		Instantiate(Heart,textLives.transform.position,textLives.transform.rotation);
+		textLives.GetComponent<UILabel>().text = (PlayerPrefs.GetInt("NumPlayerLife")+1).ToString();
 
 		PlayerPrefs.SetInt("NumPlayerLife",PlayerPrefs.GetInt("NumPlayerLife")+1);
 		PlayerPrefs.SetInt("NumPlayerScores",PlayerPrefs.GetInt("NumPlayerScores")-100000);
