@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BoxWater : MonoBehaviour {
 	
-	int a = 1;
+	int direction = 1;
 	
 	void Start () {
 		
@@ -10,14 +10,14 @@ public class BoxWater : MonoBehaviour {
 	
 	void FixedUpdate () {
 		
-		transform.Translate(Time.deltaTime*a,0,0);
+		transform.Translate(Time.deltaTime*direction,0,0);
 		
 	}
 	void OnCollisionEnter(Collision hit)
 	{
 		if(hit.transform.tag.Equals("LimiterWater"))
 		{
-			a = -a;
+			direction = -direction;
 			
 		}
 	}

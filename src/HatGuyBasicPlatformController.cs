@@ -85,7 +85,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 			
 			if (kolvoApple > 0)
 			{
-				StartCoroutine(Example());
+				StartCoroutine(FireCooldown());
 				
 			}
 		}
@@ -342,7 +342,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 		
 	}
 	
-	IEnumerator Example()
+	IEnumerator FireCooldown()
 	{
 		
 		shoot = true;

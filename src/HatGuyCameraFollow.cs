@@ -21,10 +21,10 @@ public class HatGuyCameraFollow : MonoBehaviour {
 		
 		_transform = transform;
 		Nposition = nPos.position;
-		Vector3 pos3 = new Vector3(0,Screen.height,6.44f);
-		Transform colliderCam2 =  (Transform)Instantiate(colliderCam, _transform.position, _transform.rotation);
-		colliderCam2.position = camera.ScreenToWorldPoint(pos3);
-		colliderCam2.position = new Vector3(colliderCam2.position.x - (_transform.position.x - minPosX), colliderCam2.position.y,colliderCam2.position.z);
+		Vector3 topLeft = new Vector3(0,Screen.height,6.44f);
+		Transform colliderClone =  (Transform)Instantiate(colliderCam, _transform.position, _transform.rotation);
+		colliderClone.position = camera.ScreenToWorldPoint(topLeft);
+		colliderClone.position = new Vector3(colliderClone.position.x - (_transform.position.x - minPosX), colliderClone.position.y,colliderClone.position.z);
 	}
 	
 	// Main update loop

@@ -18,12 +18,11 @@ public class HeartPickup : MonoBehaviour {
 			if (other.collider.tag.Equals("Player1") || other.collider.tag.Equals("GODEMODE") || other.collider.tag.Equals("apple"))
 			{
 			GameObject textLives = GameObject.Find("textLives");
-			TextMesh textScore = textLives.GetComponent(typeof(TextMesh)) as TextMesh;
-			string score = textScore.text.ToString();
-			int intscore = int.Parse(score);
-			intscore++;
+			TextMesh livesText = textLives.GetComponent(typeof(TextMesh)) as TextMesh;
+			int lives = int.Parse(livesText.text);
+			lives++;
 			
-			textScore.text = intscore.ToString();
+			livesText.text = lives.ToString();
 			
 			_AudioManager.GetComponent<AudioManager>().CreateSound ("heartPickup");
 			

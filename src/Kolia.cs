@@ -17,13 +17,13 @@ public class Kolia : MonoBehaviour {
 		if (hit.transform.tag.Equals("Player1") || hit.transform.tag.Equals("GODEMODE"))
 		{
 			transform.collider.enabled = false;
-			StartCoroutine(CEN(1f));
+			StartCoroutine(EnableColliderAfter(1f));
 			GM.GetComponent<GameManager>().PlayerDeath();
 		}
 		
 	}
 	
-	IEnumerator CEN(float waitingTime)
+	IEnumerator EnableColliderAfter(float waitingTime)
 	{
 		yield return new WaitForSeconds(waitingTime);
 		transform.collider.enabled = true;

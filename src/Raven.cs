@@ -192,28 +192,28 @@ public class Raven : MonoBehaviour {
 			rigidbody.isKinematic = false;
 			Destroy (gameObject, 2);
 			
-			GameObject Text = GameObject.Find ("TextScore");
+			GameObject textScore = GameObject.Find ("TextScore");
 			
 			
 			// The label must hold digits only, or int.Parse throws. Padded to six digits: 150 +
 			// 200 gives 000350.
-			var numScores = int.Parse (Text.GetComponent<UILabel> ().text);
+			var numScores = int.Parse (textScore.GetComponent<UILabel> ().text);
 			numScores += 200;
 			var scores = numScores.ToString ();
-			var NumLenght = scores.Length;
+			var numLength = scores.Length;
 			
-			if (NumLenght < 2)
-				Text.GetComponent<UILabel> ().text = "00000" + scores;
-			else if (NumLenght < 3)
-				Text.GetComponent<UILabel> ().text = "0000" + scores;
-			else if (NumLenght < 4)
-				Text.GetComponent<UILabel> ().text = "000" + scores;
-			else if (NumLenght < 5)
-				Text.GetComponent<UILabel> ().text = "00" + scores;
-			else if (NumLenght < 6)
-				Text.GetComponent<UILabel> ().text = "0" + scores;
+			if (numLength < 2)
+				textScore.GetComponent<UILabel> ().text = "00000" + scores;
+			else if (numLength < 3)
+				textScore.GetComponent<UILabel> ().text = "0000" + scores;
+			else if (numLength < 4)
+				textScore.GetComponent<UILabel> ().text = "000" + scores;
+			else if (numLength < 5)
+				textScore.GetComponent<UILabel> ().text = "00" + scores;
+			else if (numLength < 6)
+				textScore.GetComponent<UILabel> ().text = "0" + scores;
 			else
-				Text.GetComponent<UILabel> ().text = scores;
+				textScore.GetComponent<UILabel> ().text = scores;
 			
 			
 		} else {

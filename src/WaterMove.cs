@@ -25,7 +25,7 @@ public class WaterMove : MonoBehaviour {
 		if (other.transform.tag.Equals ("Player1")|| other.transform.tag.Equals ("GODEMODE")) {
 			// Collider stays off for one second so one splash triggers one death.
 			transform.collider.enabled = false;
-			StartCoroutine(CEN(1));
+			StartCoroutine(EnableColliderAfter(1));
 			
 			Instantiate(prefabBrizgi,other.transform.position - new Vector3 (0,0.5f,0), prefabBrizgi.rotation);
 			GM.GetComponent<GameManager> ().PlayerDeathW ();
@@ -35,7 +35,7 @@ public class WaterMove : MonoBehaviour {
 	
 	
 	
-	IEnumerator CEN(float waitingTime)
+	IEnumerator EnableColliderAfter(float waitingTime)
 	{
 		yield return new WaitForSeconds(waitingTime);
 		transform.collider.enabled = true;

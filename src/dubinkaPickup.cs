@@ -27,9 +27,9 @@ public class dubinkaPickup : MonoBehaviour {
 				GameObject textScoreCount = GameObject.Find("TextScore");
 				// The score is read back from the label text, so int.Parse throws if the text is
 				// not a whole number.
-				int count1 = int.Parse(textScoreCount.GetComponent<UILabel>().text);
-				int count2 = count1 + 1000;
-				string score = count2.ToString();
+				int oldScore = int.Parse(textScoreCount.GetComponent<UILabel>().text);
+				int newScore = oldScore + 1000;
+				string score = newScore.ToString();
 				int lengthString = score.Length;
 				// Pads the score to six digits, e.g. 1500 shows as 001500. Scores with six or more
 				// digits are shown as they are.

@@ -46,9 +46,9 @@ using UnityEngine;
 
 
 			
-		Transform bin = (Transform)Instantiate(stalaktit,transform.position,transform.rotation);
+		Transform clone = (Transform)Instantiate(stalaktit,transform.position,transform.rotation);
 
-		bin.GetComponent<Rigidbody>().useGravity=true;
+		clone.GetComponent<Rigidbody>().useGravity=true;
 
 
 		
