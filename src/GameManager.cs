@@ -135,7 +135,7 @@ public class GameManager : MonoBehaviour {
         //--Проверяем нужно ли обновить время
         if (targetInstance.name.Contains("2"))
         {
-            textLives.GetComponent<Budilnik>().seconds = (int)(TimeForLevel / 2);
+            textLives.GetComponent<Budilnik>().seconds = TimeForLevel / 2;
             textLives.GetComponent<Budilnik>().Start();
         }
 	    // player is reassigned, so later damage and death apply to the new player.

@@ -12,7 +12,7 @@ public class GetCtext : MonoBehaviour {
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextApple").GetComponent<UILabel>().text;
 		count = int.Parse(transform.GetComponent<UILabel>().text);
 		// Spreads the countdown over about 2 s: a count of 40 gives 0.05 s per step.
-		stepTime = (float)2/count;
+		stepTime = 2f/count;
 		if(count > 0)
 		{
 			// The start delays of 1, 2 and 3 s make the tallies run one after another.
@@ -22,7 +22,7 @@ public class GetCtext : MonoBehaviour {
 		else if (gameObject.name.Equals("TextMonetaC")){
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextMoneta").GetComponent<UILabel>().text;
 		count = int.Parse(transform.GetComponent<UILabel>().text);
-		stepTime = (float)2/count;
+		stepTime = 2f/count;
 		if(count > 0)
 		{
 			StartCoroutine(CountDownAfter(2.0f));
@@ -31,7 +31,7 @@ public class GetCtext : MonoBehaviour {
 		else if (gameObject.name.Equals("TextTimeC")){
 		transform.GetComponent<UILabel>().text = GameObject.Find("TextTime").GetComponent<UILabel>().text;
 		count = int.Parse(transform.GetComponent<UILabel>().text);
-		stepTime = (float)2/count;
+		stepTime = 2f/count;
 			StartCoroutine(CountDownAfter(3.0f));
 		}
 		else if (gameObject.name.Equals("LabelS2C")){
@@ -52,7 +52,7 @@ public class GetCtext : MonoBehaviour {
             count = applePoints + coinPoints + secondPoints + score;
             PlayerPrefs.SetInt("NumPlayerScores", count);//--Обновление таблицы с результатами
             // The count-up is paced over about 4.1 s of steps, shortened by the 10-point jumps.
-            stepTime = (float)4.1 / count;
+            stepTime = 4.1f / count;
             if (count > 0)
             {
                 StartCoroutine(FinalScore(1.0f));

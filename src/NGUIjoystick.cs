@@ -158,7 +158,7 @@ public class NGUIjoystick : MonoBehaviour {
 								if (RightButton.localScale.x == 1)
 								{
 									LeftButton.SendMessage("OnPress",false, SendMessageOptions.DontRequireReceiver );
-									RightButton.SendMessage("OnPress",true, SendMessageOptions.DontRequireReceiver );; 
+									RightButton.SendMessage("OnPress",true, SendMessageOptions.DontRequireReceiver ); 
 								}
 							}
 			 
@@ -168,7 +168,7 @@ public class NGUIjoystick : MonoBehaviour {
 								{
 									{
 										RightButton.SendMessage("OnPress",false, SendMessageOptions.DontRequireReceiver );
-										LeftButton.SendMessage("OnPress",true, SendMessageOptions.DontRequireReceiver );; 
+										LeftButton.SendMessage("OnPress",true, SendMessageOptions.DontRequireReceiver ); 
 									}
 								}
 				   

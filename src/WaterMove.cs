@@ -13,10 +13,9 @@ public class WaterMove : MonoBehaviour {
 	}
 	
 	void Update () {
-		var d = Time.time;
 		// PingPong keeps the offset bounded; at speed 0.7 it reverses after about 14286 seconds.
-		var m = Mathf.PingPong(d*speed,10000f) * 0.15f;
-		gameObject.renderer.material.mainTextureOffset = new Vector2 (m/4,m);
+		var offset = Mathf.PingPong(Time.time*speed,10000f) * 0.15f;
+		gameObject.renderer.material.mainTextureOffset = new Vector2 (offset/4,offset);
 	}
 	
 	

@@ -5,7 +5,6 @@ public class completeLevelButtons : MonoBehaviour {
 	
 	void Awake () {
 		Admob = GameObject.Find("_MAdMobPluginW");
-		Admob = GameObject.Find("_MAdMobPluginW");
 		// Starts the ad coroutine by its name, so AdMobPlugin must keep a coroutine called
 		// FromCompleteCamera. Every object carrying this script starts it once.
 		Admob.GetComponent<AdMobPlugin>().StartCoroutine("FromCompleteCamera");

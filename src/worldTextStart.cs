@@ -5,7 +5,7 @@ public class worldTextStart : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Sets the label to the scene name, e.g. WORLD 2 - 3.
-		transform.GetComponent<UILabel>().text = Application.loadedLevelName.ToString();
+		transform.GetComponent<UILabel>().text = Application.loadedLevelName;
 		gameObject.AddComponent<TypewriterEffect>();
 	}
 	
