@@ -12,7 +12,7 @@ public class HatGuyCameraFollow : MonoBehaviour {
 		
 		private Vector3 Nposition;
 	
-	public Vector3 _smoothVelocity = new Vector3(0, 0, 0);
+	public Vector3 _smoothVelocity = Vector3.zero;
 	public Transform colliderCam;
 	
 	

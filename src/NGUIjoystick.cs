@@ -26,7 +26,7 @@ public class NGUIjoystick : MonoBehaviour {
 		RightButtonS.position = cameraJ.ScreenToWorldPoint(RightButtonSPosition);
 		
 		
-		LeftButtonSPosition = new Vector3 (0,0,0);
+		LeftButtonSPosition = Vector3.zero;
 		LeftButtonS.position = cameraJ.ScreenToWorldPoint(LeftButtonSPosition);
 		
 		
