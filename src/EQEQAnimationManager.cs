@@ -36,11 +36,11 @@ public class EQEQAnimationManager : MonoBehaviour {
 		}
 	}
 
-	public void PlayAnimation(string suffix)
+	public void PlayAnimation(string clipName)
 	{
 		_accumTime = 0;
 
-		_currState = animation[suffix];
+		_currState = animation[clipName];
 
 		_currState.weight = 1f;
 		_currState.blendMode = AnimationBlendMode.Blend;

@@ -36,7 +36,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 	private Quaternion _rightRotation = Quaternion.Euler(0f, 90f, 0f);
 	public float horizontal;
 	public bool ReadyToJump;
-	private bool ReadyToFire2;
+	private bool throwApple;
 	
 	
 	public Transform apple;
@@ -346,7 +346,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 	{
 		
 		shoot = true;
-		ReadyToFire2 = true;
+		throwApple = true;
 		ReadyToFire = false;
 		
 		yield return new WaitForSeconds (0.5f);
@@ -369,7 +369,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 			
 		}
 		
-		if (ReadyToFire2)
+		if (throwApple)
 		{
 			if (kolvoApple > 0)
 			{
@@ -382,7 +382,7 @@ public class HatGuyBasicPlatformController : MonoBehaviour {
 				appleGUItext.GetComponent<UILabel>().text = kolvoApple.ToString();
 				GameObject.Find("CameraJoyst").GetComponent<NGUIjoystick>().CheckButtons();
 			
-				ReadyToFire2 = false;
+				throwApple = false;
 			}
 			
 			

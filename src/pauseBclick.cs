@@ -3,7 +3,7 @@ using UnityEngine;
 public class pauseBclick : MonoBehaviour {
 	public Transform pauseCamera;
 	public Camera cameraP;
-	private Transform t;
+	private Transform pauseScreen;
 
 	void Awake () {
 	// Puts the button near the top right, about 94% across and 91% up the screen.
@@ -15,11 +15,11 @@ public class pauseBclick : MonoBehaviour {
 		if (Time.timeScale==1){  
 			transform.parent.camera.enabled = false;
 			transform.parent.GetComponent<UICamera>().enabled = false;
-			t = Instantiate(pauseCamera, pauseCamera.position, pauseCamera.rotation) as Transform;
+			pauseScreen = Instantiate(pauseCamera, pauseCamera.position, pauseCamera.rotation) as Transform;
 			Time.timeScale = 0f;
 			GameObject.Find("_AudioManager").GetComponent<AudioManager>().SoundVolume();
 		} else{
-			Destroy(t.gameObject);
+			Destroy(pauseScreen.gameObject);
 			transform.parent.camera.enabled = true;
 			transform.parent.GetComponent<UICamera>().enabled = true;
 			Time.timeScale = 1f;
