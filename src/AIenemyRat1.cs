@@ -235,10 +235,8 @@ public class AIenemyRat1 : MonoBehaviour {
 			GameObject score = GameObject.Find("TextScore");
 			string textClone = score.GetComponent<UILabel>().text;
 			int textInt = int.Parse(textClone);
-			int newTextInt;
-			newTextInt = textInt + 200;
-			string newText;
-			newText = newTextInt.ToString();
+			int newTextInt = textInt + 200;
+			string newText = newTextInt.ToString();
 			int numBit = newText.Length;
 			if(numBit<2) score.GetComponent<UILabel>().text = "00000" + newText;
 			else if(numBit<3) score.GetComponent<UILabel>().text = "0000" + newText;

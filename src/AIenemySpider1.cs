@@ -220,10 +220,8 @@ public class AIenemySpider1 : MonoBehaviour {
 			GameObject score = GameObject.Find("TextScore");
 			string textClone = score.GetComponent<UILabel>().text;
 			int textInt = int.Parse(textClone);
-			int newTextInt;
-			newTextInt = textInt + 100;
-			string newText;
-			newText = newTextInt.ToString();
+			int newTextInt = textInt + 100;
+			string newText = newTextInt.ToString();
 			int numBit = newText.Length;
 			if(numBit<2) score.GetComponent<UILabel>().text = "00000" + newText;
 			else if(numBit<3) score.GetComponent<UILabel>().text = "0000" + newText;

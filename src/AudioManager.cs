@@ -65,7 +65,7 @@ public class AudioManager : MonoBehaviour {
 		{
 		GameObject sound = new GameObject(clipName);
 		sound.AddComponent<AudioSource>();
-		sound.GetComponent<AudioSource>().audio.clip = tmpClip;
+		sound.audio.clip = tmpClip;
 
 		sound.audio.Play();
 		Destroy(sound, sound.audio.clip.length);
